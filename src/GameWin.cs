@@ -412,8 +412,8 @@ public class GameWin : MonoBehaviour
             }
             else if (collision.name == "Collider43" && GameManager.Instance.i_CurrentLevel == 8)
             {
-                cars[25].GetComponent<Rigidbody>().isKinematic = true;
-                stops[11].SetActive(false);
+                cars[41].GetComponent<Rigidbody>().isKinematic = true;
+                stops[19].SetActive(false);
                 GameManager.Instance.gamewin = true;
                 if (GameManager.Instance.gameover || GameManager.Instance.time || GameManager.Instance.pause)
                 {
