@@ -44,11 +44,6 @@ namespace UnityEngine
         {
             return new Vector3(a.x * d, a.y * d, a.z * d);
         }
-
-        public override string ToString()
-        {
-            return $"({x:F2}, {y:F2}, {z:F2})";
-        }
     }
 
     /// <summary>
