@@ -439,7 +439,6 @@ public class GameWin : MonoBehaviour
                 // started.
                 GameManager.Instance.a = 3;
                 GameObject.Find("Model_Truck").GetComponent<Rigidbody>().isKinematic = true;
-                GameObject.Find("GamePlay").GetComponent<GameController>().ShowAnimation();
                 GameManager.Instance.gamewin = true;
                 // Here only gameover is checked. Unlike the other finish steps, time and pause do
                 // not stop the call below.

@@ -55,9 +55,8 @@ public class checkDistance : MonoBehaviour
         // Distance is never negative, so the -2 lower bound below always passes and the real test
         // is zDist <= 2.
         zDist = Vector3.Distance(player.transform.position, this.gameObject.transform.position);
-        // The raw difference of two 0..360 angles is not wrapped. It spans -360..360, so 359
-        // against 1 gives 358 and counts as misaligned.
-        y_euler = player.transform.eulerAngles.y - this.gameObject.transform.eulerAngles.y;
+        // The difference of two 0..360 angles is wrapped to -180..180, so 359 against 1 gives -2.
+        y_euler = (player.transform.eulerAngles.y - this.gameObject.transform.eulerAngles.y + 540f) % 360f - 180f;
 
         // Between 2 and 3 units neither block runs. The bar keeps its state and increse keeps its
         // value.
@@ -112,6 +111,8 @@ public class checkDistance : MonoBehaviour
                     // Freezes the bike's physics for the scene. Only the next-stop methods
                     // (wait51, wait711, wait811, wait812) set it back to non-kinematic.
                     player.GetComponent<Rigidbody>().isKinematic = true;
+                    // The stop is done once: its wait methods, run by Invoke, carry it on.
+                    enabled = false;
 
                     // Level 1 has no scene and shows the completion dialog straight away.
                     if (GameManager.Instance.i_CurrentLevel == 1)

@@ -152,6 +152,10 @@ public class GameWinTests
         Assert.False(GameManager.Instance.go_Level3.activeSelf);
         Assert.True(controller.go_Camercc.activeSelf);
 
+        GameManager.Instance.gameover = true;
+        Play.Trigger(win.gameObject, "Collider82", "MissionCollider");
+        Assert.False(controller.go_EndAnimation.GetComponent<Animation>().isPlaying);
+        GameManager.Instance.gameover = false;
         Play.Trigger(win.gameObject, "Collider82", "MissionCollider");
         Assert.Equal(3, GameManager.Instance.a);
         Assert.True(GameObject.Find("Model_Truck").GetComponent<Rigidbody>().isKinematic);

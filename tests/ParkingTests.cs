@@ -92,6 +92,23 @@ public class ParkingTests
     }
 
     [Fact]
+    public void Level2SceneEndsOnceThoughTheBikeStaysInTheSpot()
+    {
+        Build(2);
+        GameManager.Instance.go_Level2 = Play.Obj("Level2");
+        Play.Obj("Walk Animation").AddComponent<Animation>();
+        checkDistance stop = Spot(Vector3.zero, 0);
+        Ride(Vector3.zero, 0);
+        Play.Seconds(1f);
+        Assert.True(stop.camer.activeSelf);
+        Play.Seconds(3.5f);
+        Engine.Frame(0.05f);
+        Assert.False(stop.camer.activeSelf);
+        Assert.True(stop.person.activeSelf);
+        Assert.True(controller.go_LevelCompleteDialog.activeSelf);
+    }
+
+    [Fact]
     public void Level6FirstStopPlaysItsSceneAndOpensTheSecondWhichCompletes()
     {
         Build(6);
