@@ -7,7 +7,7 @@ using SWS;
 /// </summary>
 public class ring : MonoBehaviour {
 
-    int i;
+    int ringCount;
 
     public GameObject heli;
     bool ok;
@@ -21,7 +21,7 @@ public class ring : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        i = 0;
+        ringCount = 0;
 
         ok = false;
         check = false;
@@ -84,11 +84,12 @@ public class ring : MonoBehaviour {
         {
 
             // Each ring tag removes the map icon of its own numbered object, "1", "2" or "3". A
-            // second pass through an already hidden ring cannot happen, so i rises once per ring.
+            // second pass through an already hidden ring cannot happen, so ringCount rises once per
+            // ring.
             Destroy(GameObject.Find("1").GetComponent<KGFMapIcon>());
             coll.gameObject.SetActive(false);
 
-            i++;
+            ringCount++;
 
         }
         else if (coll.tag == "ring1")
@@ -97,7 +98,7 @@ public class ring : MonoBehaviour {
             Destroy(GameObject.Find("2").GetComponent<KGFMapIcon>());
             coll.gameObject.SetActive(false);
 
-            i++;
+            ringCount++;
 
         }
         else if (coll.tag == "ring2")
@@ -106,7 +107,7 @@ public class ring : MonoBehaviour {
             Destroy(GameObject.Find("3").GetComponent<KGFMapIcon>());
             coll.gameObject.SetActive(false);
 
-            i++;
+            ringCount++;
 
         }
 
@@ -163,9 +164,9 @@ public class ring : MonoBehaviour {
         }
 
 
-        // This check runs on every trigger entry, so once i reaches 3, any later trigger shows the
-        // complete dialog again unless the level is over or paused.
-        if (i == 3)
+        // This check runs on every trigger entry, so once ringCount reaches 3, any later trigger
+        // shows the complete dialog again unless the level is over or paused.
+        if (ringCount == 3)
         {
             GameObject.Find("HelicopterOH58(Clone)").GetComponent<Rigidbody>().isKinematic = true;
             GameManager.Instance.gamewin = true;
