@@ -14,7 +14,7 @@ public class checkDistance : MonoBehaviour
 
     private float increse, increse2;
     private float xDist;
-    private float zDist;
+    private float distance;
     bool check;
     float y_euler;
 
@@ -53,14 +53,14 @@ public class checkDistance : MonoBehaviour
     void Update()
     {
         // Distance is never negative, so the -2 lower bound below always passes and the real test
-        // is zDist <= 2.
-        zDist = Vector3.Distance(player.transform.position, this.gameObject.transform.position);
+        // is distance <= 2.
+        distance = Vector3.Distance(player.transform.position, this.gameObject.transform.position);
         // The difference of two 0..360 angles is wrapped to -180..180, so 359 against 1 gives -2.
         y_euler = (player.transform.eulerAngles.y - this.gameObject.transform.eulerAngles.y + 540f) % 360f - 180f;
 
         // Between 2 and 3 units neither block runs. The bar keeps its state and increse keeps its
         // value.
-        if (zDist >= 3f)
+        if (distance >= 3f)
         {
             bar.SetActive(false);
             
@@ -70,7 +70,7 @@ public class checkDistance : MonoBehaviour
 
         // Inside 2 units the bar is shown, and the heading check below decides whether it stays
         // shown this frame.
-        if (zDist >= -2f && zDist <= 2f)
+        if (distance >= -2f && distance <= 2f)
         {
           
             bar.SetActive(true);
