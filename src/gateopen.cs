@@ -2,17 +2,17 @@ using UnityEngine;
 
 /// <summary>
 /// Swings a gate open when an object tagged "open" is in its trigger, and positions the gate
-/// collider according to the toggle a.
+/// collider according to colliderToggle.
 /// </summary>
 public class gateopen : MonoBehaviour
 {
     public GameObject gate;
     public GameObject gatecol;
-    int a;
+    int colliderToggle;
     bool check;
 
 	void Start () {
-        a = 0;
+        colliderToggle = 0;
 	}
 	
 	void Update () {
@@ -20,7 +20,7 @@ public class gateopen : MonoBehaviour
         // clears it. On level 2, the placement is reapplied every frame.
         if (!check && GameManager.Instance.i_CurrentLevel == 1)
         {
-            if (a == 1)
+            if (colliderToggle == 1)
             {
                 gatecol.transform.localPosition= new Vector3(-3.75f, -6.7f, 11.68f);
                 check = true;
@@ -34,7 +34,7 @@ public class gateopen : MonoBehaviour
         } 
         else if (GameManager.Instance.i_CurrentLevel ==2)
         {
-            if (a == 1)
+            if (colliderToggle == 1)
             {
                 gatecol.transform.localPosition = new Vector3(4.2f, -7.2f, 11f);
                 check = true;
@@ -89,18 +89,18 @@ public class gateopen : MonoBehaviour
 
 
     /// <summary>
-    /// Flips a between 0 and 1 and clears check, so level 1 moves the collider to the other
-    /// position on the next frame.
+    /// Flips colliderToggle between 0 and 1 and clears check, so level 1 moves the collider to the
+    /// other position on the next frame.
     /// </summary>
     public void wait2()
     {
-        if (a == 0)
+        if (colliderToggle == 0)
         {
-            a = 1;
+            colliderToggle = 1;
         }
         else
         {
-            a = 0;
+            colliderToggle = 0;
         }
         check = false;
     }
